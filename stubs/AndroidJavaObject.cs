@@ -39,8 +39,6 @@ namespace UnityEngine {
 		/// fits any reference type. A method the object lacks is an error, as on Android.
 		/// </summary>
 		private static object Invoke(object target, string methodName, object[] args){
-			if (target == null)
-				throw new NullReferenceException("Call of " + methodName + " on a Java null");
 			MethodInfo method = target.GetType().GetMethods().FirstOrDefault(m => m.Name == methodName && Fits(m.GetParameters(), args));
 			if (method == null)
 				throw new MissingMethodException(target.GetType().FullName, methodName);

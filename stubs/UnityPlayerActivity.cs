@@ -155,7 +155,7 @@ namespace com.unity3d.player {
 		}
 
 		public void SendReliableRealtimeMessageToAll(string data){
-			foreach (Participant p in room.Skip(1).ToList())
+			foreach (Participant p in room.Skip(1))
 				SendReliableRealtimeMessage(data, p.getParticipantId());
 		}
 
