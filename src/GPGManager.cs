@@ -36,9 +36,8 @@ public class GPGManager : MonoBehaviour {
     /// </summary>
     public delegate void onSignInSucceededListener();
     /// <summary>
-    /// Receivers raise these static events directly. An event with no subscriber is null in C#, so
-    /// each one needs a handler attached before its callback can arrive. Being static, they are
-    /// shared by every GPGManager instance.
+    /// Receivers raise these static events; an event with no handler attached is skipped. Being
+    /// static, they are shared by every GPGManager instance.
     /// </summary>
     public static event onSignInSucceededListener SignInSucceeded;
     public delegate void onSignInFailedListener(string error);
@@ -414,9 +413,12 @@ public class GPGManager : MonoBehaviour {
 			p.status = EGPGUtils.FromIntToGPGTurnBasedMatchParticipantStatus (data.Call<int> ("getStatus"));
 			GPGPlayerInfo _pInfo = new GPGPlayerInfo ();
 			AndroidJavaObject dataInfo = data.Call<AndroidJavaObject> ("getPlayer");
-			_pInfo.playerID = dataInfo.Call<string>("getPlayerId");
-			_pInfo.playerName = dataInfo.Call<string>("getDisplayName");
-			_pInfo.retrievedTimestamp = dataInfo.Call<long>("getRetrievedTimestamp");
+			// An automatch opponent whose identity is hidden has no player; its info stays empty.
+			if (!EGPGUtils.IsNull (dataInfo)) {
+				_pInfo.playerID = dataInfo.Call<string>("getPlayerId");
+				_pInfo.playerName = dataInfo.Call<string>("getDisplayName");
+				_pInfo.retrievedTimestamp = dataInfo.Call<long>("getRetrievedTimestamp");
+			}
 			p.playerInfo = _pInfo;
 		}
 		return p;
@@ -612,8 +614,8 @@ public class GPGManager : MonoBehaviour {
 		// data. PlayerInfoReceived is raised before SignInSucceeded. The name argument is not
 		// used; the details come from native instead.
 		playerInfo = getPlayerDetails ();
-        PlayerInfoReceived(playerInfo);
-        SignInSucceeded();
+        PlayerInfoReceived?.Invoke(playerInfo);
+        SignInSucceeded?.Invoke();
 	}
 	/// <summary>
 	/// RECEIVER FUNCTION onSignInFailed. Called from the java when the sign in was failed.
@@ -621,35 +623,35 @@ public class GPGManager : MonoBehaviour {
 	/// <param name="error">Error message.</param>
 	public void onSignInFailed(string error){
 		
-		SignInFailed (error);
+		SignInFailed?.Invoke (error);
 	}
 
 	public void onSignOutComplete(string ignore){
 		// Cached player info is reset to an empty object before SignOutComplete handlers run.
 		playerInfo = new GPGPlayerInfo ();
 		
-		SignOutComplete ();
+		SignOutComplete?.Invoke ();
 	}
 	
 	public void onStateLoaded(string m){
 		// The message format is "status%key%data". For example, "0%3%hello" gives STATUS_OK, key
-		// 3, data "hello". The data is only the text between the second and third '%', so anything
-		// after a '%' inside the data is not passed on. Fewer than three fields throws
-		// IndexOutOfRangeException, and a non-numeric status or key throws FormatException.
-		string[] response = m.Split ('%');
+		// 3, data "hello". The data is all the text after the second '%', so it may hold '%' itself.
+		// Fewer than three fields throws IndexOutOfRangeException, and a non-numeric status or key
+		// throws FormatException.
+		string[] response = m.Split (new char[] {'%'}, 3);
 		GPGCloudSaveStatus status = EGPGUtils.FromIntToGPGCloudSaveStatus(int.Parse(response [0]));
 		int key = int.Parse(response[1]);
 		string data = (string) response [2];
-		StateLoaded (status, key, data);
+		StateLoaded?.Invoke (status, key, data);
 	}
 
 	public void onStateLoadedFailed(string message){
 		// Same "status%key%data" layout and parsing rules as onStateLoaded.
-		string[] response = message.Split ('%');
+		string[] response = message.Split (new char[] {'%'}, 3);
 		GPGCloudSaveStatus status = EGPGUtils.FromIntToGPGCloudSaveStatus(int.Parse(response [0]));
 		int key = int.Parse(response[1]);
 		string data = (string) response [2];
-		StateLoadedFailed (status, key, data);
+		StateLoadedFailed?.Invoke (status, key, data);
 	}
 
 	public void onCloudUpdateStateConflict(string m){
@@ -665,50 +667,50 @@ public class GPGManager : MonoBehaviour {
 		cloud.key = int.Parse (response [2]);
 		cloud.data = response [3];
 		cloud.currentStateVersion = response [4];
-		UpdateStateConflict(conflict, cloud);
+		UpdateStateConflict?.Invoke(conflict, cloud);
 	}
 
 	public void onRoomJoinedOrCreated(){
-		RoomJoinedOrCreated ();
+		RoomJoinedOrCreated?.Invoke ();
 	}
 
 	public void onPeerDeclined(string playersConnected){
 		// The count arrives as a decimal string. An empty or non-numeric value throws
 		// FormatException before the event fires.
 		int players = int.Parse (playersConnected);
-		PeerDeclined (players);
+		PeerDeclined?.Invoke (players);
 	}
 
 	public void onPeerLeft(string playersConnected){
 		// Same decimal-string count as onPeerDeclined.
 		int players = int.Parse (playersConnected);
-		PeerLeft (players);
+		PeerLeft?.Invoke (players);
 	}
 
 	public void onPeersDisconnected(string playersConnected){
 		// Same decimal-string count as onPeerDeclined.
 		int players = int.Parse (playersConnected);
-		PeersDisconnected (players);
+		PeersDisconnected?.Invoke (players);
 	}
 
 	public void onDisconnectedFromRoom(string ignore){
-		DisconnectedFromRoom ();
+		DisconnectedFromRoom?.Invoke ();
 	}
 
 	public void onLeftRoom(string ignore){
-		LeftRoom ();
+		LeftRoom?.Invoke ();
 	}
 
 	public void onRoomCreatedFailed(string error){
-		RoomCreatedFailed (error);
+		RoomCreatedFailed?.Invoke (error);
 	}
 
 	public void onJoinedRoomFailed(string error){
-		JoinedRoomFailed (error);
+		JoinedRoomFailed?.Invoke (error);
 	}
 
 	public void onRoomConnectedFailed(string error){
-		RoomConnectedFailed (error);
+		RoomConnectedFailed?.Invoke (error);
 	}
 
 	public void onInvitationReceived(string m){
@@ -719,7 +721,7 @@ public class GPGManager : MonoBehaviour {
 		string inviterName = response [0];
 		string inviterParticipantId = response [1];
 		string invitationId = response [2];
-		InvitationReceived (inviterName, inviterParticipantId, invitationId);
+		InvitationReceived?.Invoke (inviterName, inviterParticipantId, invitationId);
 	}
 
 	public void onWaitingRoomDismissed(string message){
@@ -730,13 +732,13 @@ public class GPGManager : MonoBehaviour {
 		if (s == true) { //It has been cancelled.
 			LeaveRoom();
 		} 
-		WaitingRoomDismissed (s);
+		WaitingRoomDismissed?.Invoke (s);
 	}
 
 	public void onPeersConnected(string playersConnected){
 		// Same decimal-string count as onPeerDeclined.
 		int players = int.Parse (playersConnected);
-		PeersConnected (players);
+		PeersConnected?.Invoke (players);
 	}
 
 	public void onRealTimeMessageReceived(string data){
@@ -747,7 +749,7 @@ public class GPGManager : MonoBehaviour {
 		int ipos = data.IndexOf (" ");
 		string senderid = data.Substring (0, ipos).Trim ();
 		string receiveddata = data.Substring (ipos+1).Trim ();
-		RealTimeMessageReceived (senderid, receiveddata);
+		RealTimeMessageReceived?.Invoke (senderid, receiveddata);
 	}
 
 	public void onRealTimeMessageSent(string message){
@@ -755,7 +757,7 @@ public class GPGManager : MonoBehaviour {
 		// stay strings and are not parsed.
 		string[] response = message.Split ('%');
 		GPGRealTimeMessageStatus status = EGPGUtils.FromIntToGPGRealTimeMessageStatus (int.Parse (response [0]));
-		RealTimeMessageSent (status, response [1], response[2]);
+		RealTimeMessageSent?.Invoke (status, response [1], response[2]);
 	}
 
 	public void onTurnBasedMatchCanceled(string message){
@@ -763,7 +765,7 @@ public class GPGManager : MonoBehaviour {
 		// passed through as is.
 		string[] response = message.Split ('%');
 		GPGTurnBasedMatchStatus status = EGPGUtils.FromIntToGPGTurnBasedMatchStatus (int.Parse (response [0]));
-		TurnBasedMatchCanceled (status, response[1]);
+		TurnBasedMatchCanceled?.Invoke (status, response[1]);
 	}
 
 	public void onTurnBasedMatchInitiated(string status){
@@ -771,7 +773,7 @@ public class GPGManager : MonoBehaviour {
 		// may be null.
 		GPGTurnBasedMatchStatus st = EGPGUtils.FromIntToGPGTurnBasedMatchStatus (int.Parse (status));
 		GPGTurnBasedMatch match = GetTurnBasedMatch ();
-		TurnBasedMatchInitiated (st, match);
+		TurnBasedMatchInitiated?.Invoke (st, match);
 	}
 
 	public void onTurnBasedMatchLeft(string status){
@@ -779,7 +781,7 @@ public class GPGManager : MonoBehaviour {
 		// Same as onTurnBasedMatchInitiated: the match is read from native after parsing and may
 		// be null.
 		GPGTurnBasedMatch match = GetTurnBasedMatch();
-		TurnBasedMatchLeft (st, match);
+		TurnBasedMatchLeft?.Invoke (st, match);
 	}
 
 	public void onTurnBasedMatchUpdated(string status){
@@ -787,27 +789,27 @@ public class GPGManager : MonoBehaviour {
 		// Same as onTurnBasedMatchInitiated: the match is read from native after parsing and may
 		// be null.
 		GPGTurnBasedMatch match = GetTurnBasedMatch();
-		TurnBasedMatchUpdated (st,match);
+		TurnBasedMatchUpdated?.Invoke (st,match);
 	}
 
 	public void onTurnBasedMatchReceived(string dummy){
 		// The argument is not used; the match comes from native and may be null.
 		GPGTurnBasedMatch match = GetTurnBasedMatch();
-		TurnBasedMatchReceived (match);
+		TurnBasedMatchReceived?.Invoke (match);
 	}
 
 	public void onTurnBasedMatchRemoved(string matchId){
-		TurnBasedMatchRemoved (matchId);
+		TurnBasedMatchRemoved?.Invoke (matchId);
 	}
 
 	public void onLookAtTurnBasedMatchesResponse(string dummy){
 		// The argument is not used; the event receives whatever match native holds now, or null.
-		LookAtTurnBasedMatchesResponse (GetTurnBasedMatch ());
+		LookAtTurnBasedMatchesResponse?.Invoke (GetTurnBasedMatch ());
 	}
 
 	public void onTurnBasedMatchFoundOnConnect(string dummy){
 		// The argument is not used; the event receives whatever match native holds now, or null.
-		TurnBasedMatchFoundOnConnect (GetTurnBasedMatch());
+		TurnBasedMatchFoundOnConnect?.Invoke (GetTurnBasedMatch());
 	}
 	#endregion
 }

@@ -119,17 +119,20 @@ namespace com.unity3d.player {
 				Send("onStateLoadedFailed", "2002%" + key + "%"); //STATUS_STATE_KEY_NOT_FOUND
 		}
 
-		/// <summary>Makes a room of size joined participants, the player's own first.</summary>
-		private void JoinRoom(int size){
+		/// <summary>
+		/// Makes a room of size joined participants, the player's own first. Automatched peers
+		/// have no player, as their identity is hidden.
+		/// </summary>
+		private void JoinRoom(int size, bool automatched = false){
 			room.Clear();
 			room.Add(new Participant("p0", player));
 			for (int i = 1; i < size; i++)
-				room.Add(new Participant("p" + i, new Player("Peer " + i, "peer" + i)));
+				room.Add(new Participant("p" + i, automatched ? null : new Player("Peer " + i, "peer" + i)));
 			Send("onRoomJoinedOrCreated", "");
 			Send("onPeersConnected", (size - 1).ToString());
 		}
 
-		public void StartQuickGame(int min, int max, long mask){ JoinRoom(min); }
+		public void StartQuickGame(int min, int max, long mask){ JoinRoom(min, true); }
 		public void InvitePlayersGame(int min, int max, bool allowAutomatch){ JoinRoom(min); }
 		//The inviter and the player.
 		public void AcceptInvitationToRoom(string invitationId){ JoinRoom(2); }

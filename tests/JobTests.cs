@@ -28,6 +28,18 @@ public class JobTests : GameTest {
 		Assert.True(info.retrievedTimestamp > 0);
 		Assert.True(gpg.IsSignedIn());
 		Assert.Equal(info.playerID, gpg.getPlayerDetails().playerID);
+
+		//A game may handle SignInSucceeded alone.
+		Dispose();
+		bool succeeded = false;
+		GPGManager.onSignInSucceededListener handler = () => succeeded = true;
+		GPGManager.SignInSucceeded += handler;
+		try {
+			gpg.SignIn();
+		} finally {
+			GPGManager.SignInSucceeded -= handler;
+		}
+		Assert.True(succeeded);
 	}
 
 	[Fact]
@@ -127,7 +139,7 @@ public class JobTests : GameTest {
 	[Fact]
 	public void Participants(){
 		SignedIn();
-		gpg.StartQuickGame(3, 3);
+		gpg.InvitePlayersGame(3, 3);
 		string[] ids = gpg.GetParticipantIDs();
 		Assert.Equal(3, ids.Length);
 		Assert.Equal(ids[0], gpg.GetOwnParticipantID());
@@ -136,6 +148,11 @@ public class JobTests : GameTest {
 		Assert.Equal(activity.player.getDisplayName(), own.playerInfo.playerName);
 		Assert.NotEqual(own.playerInfo.playerID, gpg.GetParticipant(ids[1]).playerInfo.playerID);
 		Assert.Null(gpg.GetParticipant("nobody").participantId);
+
+		//An automatched peer has no player.
+		gpg.StartQuickGame(2, 2);
+		GPGParticipant peer = gpg.GetParticipant(gpg.GetParticipantIDs()[1]);
+		Assert.Equal(("p1", null), (peer.participantId, peer.playerInfo.playerID));
 
 		gpg.LeaveRoom();
 		Assert.Null(gpg.GetOwnParticipantID());

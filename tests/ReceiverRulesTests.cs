@@ -16,9 +16,10 @@ public class ReceiverRulesTests : GameTest {
 	}
 
 	[Fact]
-	public void StateDataEndsAtAPercentSign(){
+	public void StateDataMayHoldAPercentSign(){
 		gpg.UpdateState(1, "50%off");
-		Assert.Equal(new object[] { GPGCloudSaveStatus.STATUS_OK, 1, "50" }, Args("StateLoaded"));
+		gpg.LoadState(1);
+		Assert.Equal(new object[] { GPGCloudSaveStatus.STATUS_OK, 1, "50%off" }, Args("StateLoaded"));
 	}
 
 	[Fact]
