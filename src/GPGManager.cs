@@ -641,7 +641,7 @@ public class GPGManager : MonoBehaviour {
 		string[] response = m.Split (new char[] {'%'}, 3);
 		GPGCloudSaveStatus status = EGPGUtils.FromIntToGPGCloudSaveStatus(int.Parse(response [0]));
 		int key = int.Parse(response[1]);
-		string data = (string) response [2];
+		string data = response [2];
 		StateLoaded?.Invoke (status, key, data);
 	}
 
@@ -650,7 +650,7 @@ public class GPGManager : MonoBehaviour {
 		string[] response = message.Split (new char[] {'%'}, 3);
 		GPGCloudSaveStatus status = EGPGUtils.FromIntToGPGCloudSaveStatus(int.Parse(response [0]));
 		int key = int.Parse(response[1]);
-		string data = (string) response [2];
+		string data = response [2];
 		StateLoadedFailed?.Invoke (status, key, data);
 	}
 
